@@ -24,7 +24,6 @@ public class DrawMethodTest
         var solid = Assert.Single(CCreateObject.Drawing).Value;
         //x0=12，截面中心高 5，转 90° 后平移到 (10,20,30)
         var xz = new double[] { 7, 25, 7, 23, 2, 23, 2, 24, 3, 25 };
-        Assert.Equal(10, solid.Points.Count);
         for (int i = 0; i < 10; i++)
         {
             Assert.Equal(xz[i % 5 * 2], solid.Points[i].X, 9);

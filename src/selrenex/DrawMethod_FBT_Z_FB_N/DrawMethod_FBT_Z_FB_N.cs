@@ -1,7 +1,6 @@
 using Mrx.Plugin;
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System.Web.UI.WebControls;
 
 namespace DrawMethod_FBT_Z_FB_N
